@@ -70,6 +70,11 @@ public class menuDifficulty : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("Shadows",1);
 		}	
+		// A first start has no FirstTime yet: "Yes" lets the sign-in below run once.
+		if(!PlayerPrefs.HasKey("FirstTime"))
+		{
+			PlayerPrefs.SetString("FirstTime","Yes");
+		}
 		UserSettings.setShadowsState (PlayerPrefs.GetInt("Shadows"));
 		UserSettings.setSensitivity(PlayerPrefs.GetFloat("Sensitivity"));
 		UserSettings.setStateCameraMovement(PlayerPrefs.GetInt("CameraMotion"));
