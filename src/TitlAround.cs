@@ -74,5 +74,8 @@ public class TitlAround : MonoBehaviour
             vector6.z = 0f;
             base.transform.localEulerAngles = vector6;
         }
+        // The accumulated angles follow the applied ones, so holding a tilt past a limit does not
+        // carry them on beyond it.
+        this.localRotationnnn = base.transform.localEulerAngles;
     }
 }
