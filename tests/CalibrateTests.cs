@@ -36,7 +36,6 @@ public class CalibrateTests
 		Scene.CalibrateMenu();
 		Scene.Frames(10);
 		Host.Press(KeyCode.Escape);
-		Application.loadedLevelName = string.Empty;
 		Scene.Frames(20);
 		Assert.Equal("MenuSettings", Application.loadedLevelName);
 	}

@@ -50,9 +50,9 @@ public class LevelTests
 	}
 
 	/// <summary>
-	/// Presses on a level and moves the pointer along x to each given pixel, then releases there.
+	/// Presses on the first level and moves the pointer along x to each given pixel, still pressed.
 	/// </summary>
-	private static void DragLevel(params float[] xs)
+	private static GameObject DragLevel(params float[] xs)
 	{
 		GameObject level = GameObject.Find("Level1");
 		Host.Pointer(level, Scene.Centre, true);
@@ -62,8 +62,7 @@ public class LevelTests
 			Host.Pointer(level, new Vector3(x, Scene.Centre.y, 0f), true);
 			Scene.Frames(1);
 		}
-		Host.Pointer(level, new Vector3(xs[xs.Length - 1], Scene.Centre.y, 0f), false);
-		Scene.Frames(30);
+		return level;
 	}
 
 	[Fact]
@@ -71,10 +70,16 @@ public class LevelTests
 	{
 		Scene.LevelMenu("Level1");
 		Scene.Frames(10);
-		LevelTests.DragLevel(600f, 560f, 496f);
+		GameObject level = LevelTests.DragLevel(600f, 560f, 496f);
 		Assert.Equal(-2f, GameObject.Find("List").transform.localPosition.x, 4);
-		Assert.Equal(new Color(1f, 1f, 1f, 1f), GameObject.Find("Level1").GetComponent<SpriteRenderer>().color);
+		Assert.Equal(new Color(1f, 1f, 1f, 1f), level.GetComponent<SpriteRenderer>().color);
+		Host.Pointer(level, new Vector3(496f, Scene.Centre.y, 0f), false);
+		Scene.Frames(30);
+		Assert.Equal(new Color(1f, 1f, 1f, 1f), level.GetComponent<SpriteRenderer>().color);
 		Assert.Equal(string.Empty, Application.loadedLevelName);
+		Scene.Tap("Level1");
+		Scene.Frames(20);
+		Assert.Equal("Level1", Application.loadedLevelName);
 	}
 
 	[Fact]

@@ -60,6 +60,7 @@ public class MenuTests
 		Host.Pointer(GameObject.Find("m_medium"), Scene.Centre, true);
 		Scene.Frames(1);
 		Assert.Equal(new Color(1f, 1f, 1f, 1f), easy.GetComponent<SpriteRenderer>().color);
+		Assert.Equal(new Color(0.8f, 0.8f, 0.8f, 1f), GameObject.Find("m_medium").GetComponent<SpriteRenderer>().color);
 		Host.Pointer(GameObject.Find("m_medium"), Scene.Centre, false);
 		Scene.Frames(30);
 		Assert.Equal(string.Empty, Application.loadedLevelName);
@@ -137,6 +138,7 @@ public class MenuTests
 		{
 			Scene.CalibrateMenu();
 		}
+		UserSettings.setStateSound(1f);
 		AudioListener.volume = 0.7f;
 		Scene.Frames(1);
 		Scene.Tap(button);

@@ -97,8 +97,13 @@ public class PlayTests
 		Scene.Frames(30);
 		Assert.Equal(30f, tilt.transform.localEulerAngles.y, 3);
 		Host.Axis("Vertical", 1f);
-		for (int i = 0; i < 300; i++)
+		for (int i = 0; i < 600; i++)
 		{
+			if (i == 300)
+			{
+				Host.Axis("Horizontal", -1f);
+				Host.Axis("Vertical", -1f);
+			}
 			Scene.Frames(1);
 			Vector3 angles = tilt.transform.localEulerAngles;
 			Assert.True(angles.y <= 66f || angles.y >= 294f, "yaw " + angles.y);

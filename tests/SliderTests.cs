@@ -40,10 +40,11 @@ public class SliderTests
 	}
 
 	[Theory]
-	[InlineData(2f, 1.4f)]
-	[InlineData(1.4f, 1.3f)]
-	public void TheKnobIsHeldAt14AndPulledInsideItsLimits(float maxX, float x)
+	[InlineData(2f, 600f, 1.4f)]
+	[InlineData(1.4f, 600f, 1.3f)]
+	[InlineData(1.4f, -600f, -1.3f)]
+	public void TheKnobIsHeldAt14AndPulledInsideItsLimits(float maxX, float pixels, float x)
 	{
-		Assert.Equal(x, SliderTests.DragKnob(maxX, 600f).localPosition.x, 4);
+		Assert.Equal(x, SliderTests.DragKnob(maxX, pixels).localPosition.x, 4);
 	}
 }

@@ -200,9 +200,10 @@ namespace UnityEngine
 			{
 				foreach (GameObject gameObject in Host.objects)
 				{
-					if (gameObject.GetComponent<Camera>() != null)
+					Camera camera = gameObject.GetComponent<Camera>();
+					if (camera != null)
 					{
-						return gameObject.GetComponent<Camera>();
+						return camera;
 					}
 				}
 				return null;
