@@ -20,7 +20,7 @@ public class Drag : MonoBehaviour
 
 	private Vector3 pressPointer;
 
-	private float pressX;
+	private float offsetX;
 
 	private bool dragging;
 
@@ -29,7 +29,8 @@ public class Drag : MonoBehaviour
 		if (Input.GetMouseButtonDown(0))
 		{
 			this.pressPointer = Input.mousePosition;
-			this.pressX = base.transform.localPosition.x;
+			// As dragObject's offset does, keeps the grabbed point of the list under the pointer.
+			this.offsetX = base.transform.localPosition.x - Camera.main.ScreenToWorldPoint(Input.mousePosition).x;
 		}
 		if (Input.GetMouseButton(0))
 		{
@@ -37,10 +38,7 @@ public class Drag : MonoBehaviour
 			{
 				this.dragging = true;
 			}
-			// The list moves by the pointer's way in world units since the press, held within the
-			// limits.
-			float moved = Camera.main.ScreenToWorldPoint(Input.mousePosition).x - Camera.main.ScreenToWorldPoint(this.pressPointer).x;
-			float x = Mathf.Clamp(this.pressX + moved, this.minX, this.maxX);
+			float x = Mathf.Clamp(Camera.main.ScreenToWorldPoint(Input.mousePosition).x + this.offsetX, this.minX, this.maxX);
 			base.transform.localPosition = new Vector3(x, base.transform.localPosition.y, base.transform.localPosition.z);
 		}
 		else
