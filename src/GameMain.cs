@@ -61,11 +61,14 @@ public class GameMain : MonoBehaviour
 		}
 		foreach (Touch touch in Input.touches)
 		{
-			// Any new touch during play opens the pause overlay.
-			if (touch.phase == TouchPhase.Began && !Camera.main.GetComponent<FadeCamera>().isFading() && GameObject.Find("PreGame") == null && GameObject.Find("Pause") == null && GameObject.Find("Win") == null)
+			// Any new touch during play opens the pause overlay. The overlay's root only appears once
+			// the additive load ends after this frame, so a touch in the frame Escape opened it, and
+			// any touch after the first, does not load it again.
+			if (touch.phase == TouchPhase.Began && !Input.GetKeyDown(KeyCode.Escape) && !Camera.main.GetComponent<FadeCamera>().isFading() && GameObject.Find("PreGame") == null && GameObject.Find("Pause") == null && GameObject.Find("Win") == null)
 			{
 				Application.LoadLevelAdditive("Pause");
 				UserSettings.setPauseState(true);
+				break;
 			}
 		}
 		// Checked before the increment so no time is added on the frame the level completes. The

@@ -55,7 +55,8 @@ public class MenuCalibrate : MonoBehaviour
 
 	private void Update()
 	{
-		if (Input.GetKeyDown(KeyCode.Escape))
+		// Ignored during a fade so a running transition is not restarted.
+		if (Input.GetKeyDown(KeyCode.Escape) && !Camera.main.GetComponent<FadeCamera>().isFading())
 		{
 			this.backAction = true;
 			Camera.main.GetComponent<FadeCamera>().SetScreenOverlayColor(new Color(0f, 0f, 0f, 0f));

@@ -82,11 +82,11 @@ public class MenuLevels : MonoBehaviour
 						// ms is padded to "045", giving "04".
 						if (ts.Milliseconds.ToString().Length >= 3)
 						{
-							transform.GetComponent<TextMesh>().text = ts.Minutes + ":" + ts.Seconds + "." + ts.Milliseconds.ToString().Substring(0, 2);
+							transform.GetComponent<TextMesh>().text = ts.Minutes + ":" + ts.Seconds.ToString("00") + "." + ts.Milliseconds.ToString().Substring(0, 2);
 						}
 						else
 						{
-							transform.GetComponent<TextMesh>().text = ts.Minutes + ":" + ts.Seconds + "." + ts.Milliseconds.ToString("000").Substring(0, 2);
+							transform.GetComponent<TextMesh>().text = ts.Minutes + ":" + ts.Seconds.ToString("00") + "." + ts.Milliseconds.ToString("000").Substring(0, 2);
 						}
 					}
 				}

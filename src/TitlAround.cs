@@ -27,6 +27,9 @@ public class TitlAround : MonoBehaviour
             this.localRotationnnn.x = this.localRotationnnn.x + (Input.acceleration.x * num);
             this.localRotationnnn.y = this.localRotationnnn.y + (Input.acceleration.y * num);
         }
+        // Applied before the limits are tested, so they act on this frame's angles rather than
+        // the last frame's, and a held tilt rests at a limit instead of crossing it every other frame.
+        base.transform.localEulerAngles = this.localRotationnnn;
         // Reads the applied angle back in 0–360, so yaw may stay within about -65 to 65 degrees.
         if ((base.transform.localRotation.eulerAngles.y >= 65f) && (base.transform.localRotation.eulerAngles.y < 295f))
         {
@@ -34,8 +37,8 @@ public class TitlAround : MonoBehaviour
             if ((base.transform.localRotation.eulerAngles.y < 180f))
             {
                 Vector3 vector2 = this.localRotationnnn;
-                // Setting the angle just inside the limit keeps the next frame's test from firing
-                // again.
+                // Setting the angle just inside the limit keeps the test from firing again while
+                // the board rests there.
                 vector2.y = 64.9f;
                 base.transform.localEulerAngles = vector2;
             }

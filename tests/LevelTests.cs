@@ -19,7 +19,7 @@ public class LevelTests
 		PlayerPrefs.SetFloat("Level1BestTime", 65.25f);
 		Scene.LevelMenu("Level1", "Level2");
 		Scene.Frames(10);
-		Assert.Equal("1:5.25", GameObject.Find("BestScore1").GetComponent<TextMesh>().text);
+		Assert.Equal("1:05.25", GameObject.Find("BestScore1").GetComponent<TextMesh>().text);
 		Assert.True(LevelTests.Shown("BestScore1") && LevelTests.Shown("bt-bola1") && LevelTests.Shown("txt-noscore2"));
 		Assert.False(LevelTests.Shown("txt-noscore1") || LevelTests.Shown("BestScore2") || LevelTests.Shown("bt-bola2"));
 		Scene.Tap("Level2");
@@ -34,7 +34,7 @@ public class LevelTests
 		PlayerPrefs.SetFloat("Level1BestTime", 3.03125f);
 		Scene.LevelMenu("Level1");
 		Scene.Frames(1);
-		Assert.Equal("0:3.03", GameObject.Find("BestScore1").GetComponent<TextMesh>().text);
+		Assert.Equal("0:03.03", GameObject.Find("BestScore1").GetComponent<TextMesh>().text);
 	}
 
 	[Fact]

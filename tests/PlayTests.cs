@@ -106,8 +106,8 @@ public class PlayTests
 			}
 			Scene.Frames(1);
 			Vector3 angles = tilt.transform.localEulerAngles;
-			Assert.True(angles.y <= 66f || angles.y >= 294f, "yaw " + angles.y);
-			Assert.True(angles.x <= 26f || angles.x >= 294f, "pitch " + angles.x);
+			Assert.True(angles.y < 65f || angles.y > 295f, "yaw " + angles.y);
+			Assert.True(angles.x < 25f || angles.x > 295f, "pitch " + angles.x);
 			Assert.Equal(0f, angles.z);
 		}
 	}
