@@ -53,7 +53,7 @@ public class FadeCamera : MonoBehaviour
 			// In OnGUI a lower depth draws on top, so this overlay covers other GUI.
 			GUI.depth = this.m_FadeGUIDepth;
 			// The 10-pixel margin leaves no uncovered edge.
-			GUI.Label(new Rect(-10f, -10f, (float)Screen.width + 10f, (float)Screen.height + 10f), this.m_FadeTexture, this.m_BackgroundStyle);
+			GUI.Label(new Rect(-10f, -10f, Screen.width + 10f, Screen.height + 10f), this.m_FadeTexture, this.m_BackgroundStyle);
 		}
 	}
 

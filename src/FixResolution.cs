@@ -13,23 +13,23 @@ public class FixResolution : MonoBehaviour
 	{
 		// Actual screen aspect, compared against the designed one. Only orthographic cameras are
 		// adjusted, and only once, at start.
-		float num = (float)Screen.width / (float)Screen.height;
+		float screenAspect = (float)Screen.width / Screen.height;
 		if (base.camera.isOrthoGraphic)
 		{
 			switch (this.scaleMode)
 			{
 			case ScaleMode.ScaleAndCrop:
 				// Example: designed 1.5 on a 1.78 screen multiplies the size by about 0.84.
-				base.camera.orthographicSize *= this.virtualAspectRatio / num;
+				base.camera.orthographicSize *= this.virtualAspectRatio / screenAspect;
 				break;
 			case ScaleMode.ScaleToFit:
 				// Grows the view only when the screen is narrower than the design, so all the
 				// content stays visible.
-				if (this.virtualAspectRatio <= num)
+				if (this.virtualAspectRatio <= screenAspect)
 				{
 					return;
 				}
-				base.camera.orthographicSize *= this.virtualAspectRatio / num;
+				base.camera.orthographicSize *= this.virtualAspectRatio / screenAspect;
 				break;
 			case ScaleMode.StretchToFill:
 				base.camera.aspect = this.virtualAspectRatio;

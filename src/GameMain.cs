@@ -41,11 +41,11 @@ public class GameMain : MonoBehaviour
 		this.leveldata = GameObject.Find("Game").GetComponent<LevelData>();
 	}
 
-	private void OnApplicationPause(bool p)
+	private void OnApplicationPause(bool paused)
 	{
 		// The overlays are found by their root object names. Each check keeps pause from stacking
 		// on another overlay.
-		if (p && GameObject.Find("PreGame") == null && GameObject.Find("Pause") == null && GameObject.Find("Win") == null)
+		if (paused && GameObject.Find("PreGame") == null && GameObject.Find("Pause") == null && GameObject.Find("Win") == null)
 		{
 			Application.LoadLevelAdditive("Pause");
 			UserSettings.setPauseState(true);

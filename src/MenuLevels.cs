@@ -76,7 +76,7 @@ public class MenuLevels : MonoBehaviour
 					}
 					if (transform.GetComponent<MeshRenderer>() && transform.gameObject.name == "BestScore" + (i + 1))
 					{
-						TimeSpan ts = TimeSpan.FromSeconds((double)PlayerPrefs.GetFloat(this.m_levels[i].gameObject.GetComponent<ButtonInfo>().assignatedLevel + "BestTime"));
+						TimeSpan ts = TimeSpan.FromSeconds(PlayerPrefs.GetFloat(this.m_levels[i].gameObject.GetComponent<ButtonInfo>().assignatedLevel + "BestTime"));
 						transform.GetComponent<MeshRenderer>().enabled = true;
 						// Shows two digits of the milliseconds. Example: 123 ms gives "12", and 45
 						// ms is padded to "045", giving "04".

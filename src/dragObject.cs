@@ -29,8 +29,7 @@ public class dragObject : MonoBehaviour
     private void OnMouseDrag()
     {
         Vector3 position = new Vector3(Input.mousePosition.x, this.screenPoint.y, this.screenPoint.z);
-        Vector3 vector2 = Camera.main.ScreenToWorldPoint(position) + this.offset;
-        base.transform.position = vector2;
+        base.transform.position = Camera.main.ScreenToWorldPoint(position) + this.offset;
         // The drag limit of ±1.4 is independent of minX and maxX.
         if (base.transform.localPosition.x >= 1.4)
         {

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Main menu controller. Each button reacts only through the buttonTouched lock, so one button at a
-/// time is pressed, highlighted and released.
+/// The difficulty menu, which Play on the main menu opens. Each button reacts only through the
+/// buttonTouched lock, so one button at a time is pressed, highlighted and released.
 /// </summary>
 public class menuDifficulty : MonoBehaviour
 {
