@@ -49,10 +49,6 @@ public class TitlAround : MonoBehaviour
                 base.transform.localEulerAngles = angles;
             }
         }
-        else
-        {
-            base.transform.localEulerAngles = this.accumulatedAngles;
-        }
         // Pitch may stay within about -65 to 25 degrees.
         if ((base.transform.localRotation.eulerAngles.x >= 25f) && (base.transform.localRotation.eulerAngles.x < 295f))
         {
